@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class NoMovementZone : MonoBehaviour
+{
+    private Player p;
+    // Start is called before the first frame update
+    void Start()
+    {
+        p = FindObjectOfType<Player>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    private void OnCollisionEnter(Collision collision)
+    {
+        p.canMove = false;
+    }
+}
